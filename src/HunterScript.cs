@@ -104,7 +104,7 @@ private int enemyHunter;
 	for(int i=0;i<hitColider_Hunter.Length;i++)
 				{
 					     
-										float dis_hunter = Vector3.Distance(hitColider_Hunter[0].gameObject.transform.position,gameObject.transform.position);
+										float dis_hunter = Vector3.Distance(hitColider_Hunter[i].gameObject.transform.position,gameObject.transform.position);
 					Debug.Log("dis_hunter"+dis_hunter);
 					if(dis_hunter<11f)
 						{	

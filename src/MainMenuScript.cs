@@ -70,6 +70,7 @@ public AudioClip HorseSound;
 	void Start ()
 	{
 		StartCoroutine(horseeSound ());
+		StartCoroutine(MainMEnuAnimation ());
 		// Handlers are attached in Start, so every button object must have a DialogButton
 		// component.
 		playButton.GetComponent<DialogButton>().TouchDown_Click_Event    += PlayButton_OnClickListener;
