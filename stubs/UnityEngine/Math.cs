@@ -85,7 +85,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(Math.PI / 180), Rad2Deg = (float)(180 / Math.PI);
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Clamp01(float f) { return Math.Clamp(f, 0, 1); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * t; }
     }
 
     public static class Random

@@ -98,18 +98,16 @@ namespace UnityEngine
 
         public T GetComponentInParent<T>()
         {
-            for (Transform t = transform; t != null; t = t.parent)
-                if (t.GetComponent<T>() != null) return t.GetComponent<T>();
-            return default(T);
+            T found = GetComponent<T>();
+            return found != null || transform.parent == null ? found : transform.parent.gameObject.GetComponentInParent<T>();
         }
 
         public T GetComponentInChildren<T>()
         {
-            if (GetComponent<T>() != null) return GetComponent<T>();
+            T found = GetComponent<T>();
             foreach (Transform child in transform.children)
-                if (child.gameObject.activeSelf && child.gameObject.GetComponentInChildren<T>() != null)
-                    return child.gameObject.GetComponentInChildren<T>();
-            return default(T);
+                if (found == null && child.gameObject.activeSelf) found = child.gameObject.GetComponentInChildren<T>();
+            return found;
         }
 
         public void SendMessage(string methodName, object value = null)
