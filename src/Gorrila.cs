@@ -204,13 +204,14 @@ public class Gorrila : MonoBehaviour {
 		// and the animation checks below treat y above zero as airborne.
 		moveDirection.y -= 13 * Time.deltaTime ;
 		character.Move(moveDirection * Time.deltaTime);
+		if(character.isGrounded && moveDirection.y<0)
+			moveDirection.y = 0;
 		if(Mathf.Abs(moveJoystick.GetPosition().y)>0)
 		{
 			if(Mathf.Abs(moveJoystick.GetPosition().y)<0.5 &&  moveDirection.y<=0)
 			{
 				GorrilaObject.animation.CrossFade ("Trot");
          			
-			    DogObject.rigidbody.AddForce(Vector3.up * 5000);
 			    DogObject.animation.CrossFade("Jump High");
 				
 			}
@@ -232,7 +233,6 @@ public class Gorrila : MonoBehaviour {
 		else if(moveJoystick.GetPosition().y==0 &&  moveDirection.y<=0)
 			{
 				GorrilaObject.animation.CrossFade ("Idle01");
-				DogObject.rigidbody.AddForce(Vector3.up * 5000);
 				DogObject.animation.CrossFade("Idled");
 				runsound.SetActive(false);			
 			}

@@ -139,7 +139,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
             collision.collider.gameObject.SetActive(false);
         }
 
-            if (collision.collider.tag == "Enemy" || collision.collider.tag == "guns" || collision.collider.tag == "hunt" || collision.collider.tag == "bomb" || collision.collider.tag == "robber")
+            if (collision.collider.tag == "Enemy" || collision.collider.tag == "guns" || collision.collider.tag == "hunt" || collision.collider.tag == "bomb" || collision.collider.tag == "robber" || collision.collider.tag == "gorila_Enemy")
             {
                 Debug.Log("ParentOfCollionedOnbject :" + collision.transform.parent.name);
                if(collision.collider.tag == "Enemy" || collision.collider.tag == "gorila_Enemy")

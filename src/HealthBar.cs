@@ -58,7 +58,7 @@ public class HealthBar : MonoBehaviour {
             mytime -= Time.deltaTime;
             // Scale is remaining time over starting time. For example, 97 of 100 seconds left
             // gives 0.97.
-            timeBarValue = (mytime - Time.deltaTime) / totalTime;
+            timeBarValue = mytime / totalTime;
             gameObject.transform.localScale = new Vector3(timeBarValue, 1, 1);
             if (gameObject.transform.localScale.x > 0.97f)
             {

@@ -109,9 +109,12 @@ private int enemyHunter;
 					if(dis_hunter<11f)
 						{	
 						Debug.Log("Near");
+						bool attacking = Hunter_Bool;
 						Hunter_Bool =true;
 						gameObject.transform.LookAt(Gorrila_Object.transform);
-						StartCoroutine(Hunter_Attack()); 
+						// Started by name, once per approach, so that StopCoroutine below can stop it.
+						if(!attacking)
+							StartCoroutine("Hunter_Attack");
 	
 						}
 						else

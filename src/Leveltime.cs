@@ -42,7 +42,7 @@ public class LevelTime : MonoBehaviour {
 
 				}
 		
-		displayTime += (int)seconds;
+		displayTime += ((int)seconds).ToString(minutes > 1 ? "00" : "0");
 		textMesh.text = displayTime;
 		
 	}

@@ -23,9 +23,14 @@ public class RidingTests : Play
 		Engine.Step();
 		Assert.True(Clip("snake_anim_fbx").IsPlaying("Idle01"));
 		Assert.False(Get("RunSound").activeSelf);
+		Assert.Equal(0, Get("Dog").rigidbody.velocity.y);
 		Stick(1, 0);
 		Engine.Run(1);
 		Assert.InRange(Get("Player").transform.forward.x, 0.49f, 0.51f);
+		// Off a ledge after riding on the ground: the fall starts slowly.
+		Place(new Vector3(0, 10, 0));
+		Engine.Step();
+		Assert.True(Get("Player").transform.position.y > 9.9f);
 	}
 
 	[Fact]
@@ -192,6 +197,22 @@ public class RidingTests : Play
 		Assert.True(Get("Blood(Clone)") && Clip("Hunter").IsPlaying("Run"));
 		Engine.Run(5);
 		Assert.Equal("over", PlayerPrefs.GetString("GameOver"));
+	}
+
+	[Fact]
+	public void R10_LeavingTheHunterCallsOffHisShot()
+	{
+		Level(1);
+		Vector3 hunter = Get("Hunter").transform.position;
+		Place(hunter + new Vector3(0, 0, -8));
+		Engine.Run(2);
+		Place(hunter + new Vector3(0, 0, -13));
+		Engine.Run(1);
+		Place(hunter + new Vector3(0, 0, -8));
+		Engine.Run(3.5f);
+		Assert.False(Said("[sound] fire"));
+		Engine.Run(0.7f);
+		Assert.True(Said("[sound] fire"));
 	}
 
 	[Fact]

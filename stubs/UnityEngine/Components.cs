@@ -18,11 +18,14 @@ namespace UnityEngine
     {
         public void SimpleMove(Vector3 speed) { Move(new Vector3(speed.x, 0, speed.z) * Time.deltaTime); }
 
-        // Flat ground: the object never sinks below y = 0.
+        public bool isGrounded { get; private set; }
+
+        // Flat ground: the object never sinks below y = 0, and stands on it there.
         public void Move(Vector3 motion)
         {
             Vector3 p = transform.position + motion;
             transform.position = new Vector3(p.x, p.y < 0 ? 0 : p.y, p.z);
+            isGrounded = p.y <= 0;
         }
     }
 

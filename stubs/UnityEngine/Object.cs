@@ -56,6 +56,7 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+        public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, methodName), methodName); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
@@ -195,6 +196,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string name;
         internal float resumeAt;
         internal int frame;
     }
