@@ -4,10 +4,10 @@ public class GorrilaAnimationSwitcher : MonoBehaviour {
 
     public AnimationClip[] RandomAnimationNames;
   
-    Gorrila goatScript;
+    Gorrila gorrilaScript;
     
         void  Start (){
-        goatScript = transform.GetComponent<Gorrila>();
+        gorrilaScript = transform.GetComponent<Gorrila>();
     }
 
   public  void onAnimationCompleteEvent()

@@ -7,10 +7,10 @@ public class GorrilaCollisionScript : MonoBehaviour {
 	public GameObject scoreObject; 
 
 	GameObject lastHitObject;
-	Gorrila goatScript;
+	Gorrila gorrilaScript;
     public static int col_chek;
 	public GameObject blood;
-    public static event System.Action<GameObject> GoatCollisionWithObjectType_;
+    public static event System.Action<GameObject> GorrilaCollisionWithObjectType;
     public Camera cam1;
     public Camera cam2;
     public GameObject healthBar;
@@ -18,7 +18,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
     public GameObject Blinking_Button;
     float healthVal;
 	void Start () {
-        goatScript = transform.GetComponentInParent<Gorrila>();
+        gorrilaScript = transform.GetComponentInParent<Gorrila>();
         healthVal = 1;
 	}
 	
@@ -35,7 +35,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
         {
               // Scoring reads the parent's tag, not the collider's own, so the collider needs a
               // parent transform.
-              goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+              gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
        
             Debug.Log("collided with gangster anim");
 
@@ -60,7 +60,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
 
 			Debug.Log("collided with gangster anim");
 
-			goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+			gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
 
             collision.collider.gameObject.GetComponent<Way_Points>().enabled = false;
             collision.collider.gameObject.GetComponent<DistanceCalculation>().enabled = false;
@@ -75,7 +75,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
 
             StartCoroutine(Destroy_Arrested(collision.collider.gameObject));
             // At least one handler must be subscribed, because invoking an event with none throws.
-            GoatCollisionWithObjectType_(collision.gameObject);
+            GorrilaCollisionWithObjectType(collision.gameObject);
             // The bike gangster must have at least five children for these indexes.
             collision.collider.gameObject.transform.GetChild(4).transform.gameObject.SetActive(false);
             collision.collider.gameObject.transform.GetChild(3).transform.gameObject.SetActive(false);
@@ -86,7 +86,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
 
         if (collision.collider.gameObject.name=="Destination1")
 		{
-            goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+            gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
 		  int scor6 = PlayerPrefs.GetInt ("scoreValue");
 		 //Here starts the Score Updation Process...
 
@@ -102,7 +102,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
 			scor7 = scor7 + 20;
 			PlayerPrefs.SetInt ("scoreValue", scor7);
 			PlayerPrefs.Save ();
-			goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+			gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
             collision.collider.gameObject.GetComponent<destination>().SendMessage("Last_Objective");
         }
 		if(collision.collider.gameObject.tag == "death")
@@ -121,13 +121,13 @@ public class GorrilaCollisionScript : MonoBehaviour {
                 PlayerPrefs.SetString("GameOver", "over");
                 PlayerPrefs.Save();
                 Application.LoadLevel("Game Over");
-                GoatCollisionWithObjectType_(collision.gameObject);
+                GorrilaCollisionWithObjectType(collision.gameObject);
             }
             healthVal = healthVal - 0.1f;
             // Y and z are reset to 2 and 1 on every hurdle.
             Vector3 sclae = new Vector3(healthVal, 2, 1);
             healthBar.transform.localScale = sclae;
-            goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+            gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
 		}
        if(collision.collider.gameObject.tag=="guns" || collision.collider.gameObject.tag=="bomb")
        {
@@ -161,9 +161,9 @@ public class GorrilaCollisionScript : MonoBehaviour {
                 {
                     lastHitObject = collision.collider.gameObject;
                    
-                    goatCollidedWithObjectType(collision.gameObject.transform.parent.tag);
+                    gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
                     DisplayTextOnCollision();
-                    GoatCollisionWithObjectType_(collision.gameObject); //sending the collided gameObject back
+                    GorrilaCollisionWithObjectType(collision.gameObject); //sending the collided gameObject back
                 }
                 if (collision.collider.gameObject.name.Equals("FinalPoint"))
                 {
@@ -187,7 +187,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
         newObject.renderer.enabled = true;
 
         TextMesh tmesh = newObject.GetComponent<TextMesh>();
-        // Shows the score field that goatCollidedWithObjectType has just set from the parent tag.
+        // Shows the score field that gorrilaCollidedWithObjectType has just set from the parent tag.
         tmesh.text = score.ToString();
 
         iTween.ScaleTo(newObject, iTween.Hash("x", 0.4f, "y", 0.4f, "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
@@ -201,7 +201,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
         Destroy(newObject, 2); //1 extra second after the animation
     }
 
-    public void goatCollidedWithObjectType(string tag)
+    public void gorrilaCollidedWithObjectType(string tag)
     {
 
         // Objective tags add to or subtract from the running score, while animal tags replace it

@@ -75,7 +75,7 @@ public class Objectives : MonoBehaviour {
 		void Start(){
 			objective_chek = 0;
             gamePlayScript = gameObject.GetComponent<GamePlay>();
-			GorrilaCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
+			GorrilaCollisionScript.GorrilaCollisionWithObjectType += gorrilaCollidedWithObjectType;
 			playButton.GetComponent<DialogButton>().TouchDown_Click_Event += playGameButtonAction;
 			helpButton.GetComponent<DialogButton>().TouchDown_Click_Event += helpGameButtonAction;
 		
@@ -111,7 +111,7 @@ public class Objectives : MonoBehaviour {
 			}
 		}
 
-		public void goatCollidedWithObjectType(GameObject collisionObject){
+		public void gorrilaCollidedWithObjectType(GameObject collisionObject){
 
 			// The goal tag is read from the parent of the collided object, while the retag below
 			// changes only the collided object itself.
@@ -530,7 +530,7 @@ public class Objectives : MonoBehaviour {
 		void OnDisable(){
 			// The event is static, so it would keep calling this instance after it is gone unless
 			// it is removed here.
-			GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
+			GorrilaCollisionScript.GorrilaCollisionWithObjectType -= gorrilaCollidedWithObjectType;
 		}
 
 }
