@@ -66,15 +66,15 @@ public class HealthBar : MonoBehaviour {
                 // Start resets the static flag.
                 if (gameObject.transform.localScale.x < 0.99f && !Health_Increasing_Animals_bool && i < Health_Increasing_Animals.Length)
                 {
-                    int m = PlayerPrefs.GetInt("Level");
+                    int level = PlayerPrefs.GetInt("Level");
                     
                     // The level picks the slot: 0 for bomb_parent, 1 or 2 for guns. Other levels
                     // keep the current i.
-                    if (m == 2 || m == 3 || m == 6 || m == 8)
+                    if (level == 2 || level == 3 || level == 6 || level == 8)
                         i = 0;
-                    else if (m == 1 || m == 5 || m == 7 || m == 10)
+                    else if (level == 1 || level == 5 || level == 7 || level == 10)
                         i = 1;
-                    else if (m == 4 || m == 9)
+                    else if (level == 4 || level == 9)
                         i = 2;
 
 

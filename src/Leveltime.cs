@@ -56,9 +56,9 @@ public class LevelTime : MonoBehaviour {
 	
 	void setLevelTime(){
 		
-		int l = PlayerPrefs.GetInt("Level");
+		int level = PlayerPrefs.GetInt("Level");
 		// A level outside 0–15 leaves levelTime at 0, so time is up on the first frame.
-		switch(l)
+		switch(level)
 		{
 			case 0:levelTime=2000; break;
 			case 1:levelTime=180; break;

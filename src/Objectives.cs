@@ -80,8 +80,8 @@ public class Objectives : MonoBehaviour {
 			helpButton.GetComponent<DialogButton>().TouchDown_Click_Event += helpGameButtonAction;
 		
 		
-			int a=PlayerPrefs.GetInt("Level");
-			if (a > 0) {
+			int level=PlayerPrefs.GetInt("Level");
+			if (level > 0) {
 				initilizeValuesPerLevel();
 				setObjectiveIconsOnDialouge();
 			} else {
@@ -103,8 +103,8 @@ public class Objectives : MonoBehaviour {
 				// The score is saved before the level check, so it is also written when no scene
 				// is loaded.
 				PlayerPrefs.SetInt("Earning",gamePlayScript.scoreObject.GetComponent<ScoreScript>().score);
-				int a=PlayerPrefs.GetInt("Level");
-				if(a>0)
+				int level=PlayerPrefs.GetInt("Level");
+				if(level>0)
 				{
 					Application.LoadLevel("Game Over");
 				}
@@ -488,7 +488,7 @@ public class Objectives : MonoBehaviour {
 		
 			// GameObject.Find only returns active objects, so the start screen is looked up before
 			// anything else can hide it.
-			var gameTimerScreen = GameObject.Find ("StartScene");
+			var startScene = GameObject.Find ("StartScene");
 
 			helpButton.SetActive (true);
 			
@@ -497,7 +497,7 @@ public class Objectives : MonoBehaviour {
 			objective_chek=1;
 			gameTimer.SetActive (true);
 
-			if (gameTimerScreen != null) {
+			if (startScene != null) {
 				GameObject.Find ("StartScene").SetActive (false);
 			}
 			objectivesDialouge.SetActive (false);

@@ -3,13 +3,13 @@ using UnityEngine;
 public class playerPostitionManager : MonoBehaviour {
 
     public GameObject[] playerPosition;
-    private int levels;
+    private int level;
 	// Use this for initialization
 	void Start () {
 
-        levels = PlayerPrefs.GetInt("Level");
+        level = PlayerPrefs.GetInt("Level");
         // Only level 6 is moved on start, to the first position.
-        if(levels == 6)
+        if(level == 6)
         {
             gameObject.transform.position = playerPosition[0].transform.position;
         }
