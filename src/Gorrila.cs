@@ -122,37 +122,37 @@ public class Gorrila : MonoBehaviour {
             // clip.
             for (int j = 0; j < List_of_Animals.Length;j++ )
             {
-                List_of_Animals[j].gameObject.GetComponent<Way_Points>().enabled = false;
-                if (List_of_Animals[j].gameObject.tag == "Enemy")
+                List_of_Animals[j].GetComponent<Way_Points>().enabled = false;
+                if (List_of_Animals[j].tag == "Enemy")
                 {
-                    switch (List_of_Animals[j].gameObject.name)
+                    switch (List_of_Animals[j].name)
                     {
                         case "LION":
-                            List_of_Animals[j].gameObject.animation.Play("idle");
+                            List_of_Animals[j].animation.Play("idle");
                             break;
                         case "Deer":
-                            List_of_Animals[j].gameObject.animation.Play("Eating");
+                            List_of_Animals[j].animation.Play("Eating");
                             break;
                         case "BEAR":
-                            List_of_Animals[j].gameObject.animation.Play("4LegsRoar");
+                            List_of_Animals[j].animation.Play("4LegsRoar");
                             break;
                         case "Wolf":
-                            List_of_Animals[j].gameObject.animation.Play("Rest");
+                            List_of_Animals[j].animation.Play("Rest");
                             break;
                         case "Civilian":
-                            List_of_Animals[j].gameObject.animation.Play("Idle_Combat_Base");
+                            List_of_Animals[j].animation.Play("Idle_Combat_Base");
                             break;
                         case "HIPPOPOTAMUS":
-                            List_of_Animals[j].gameObject.animation.Play("idle2");
+                            List_of_Animals[j].animation.Play("idle2");
                             break;
                         case "panther":
-                            List_of_Animals[j].gameObject.animation.Play("Fight Idle");
+                            List_of_Animals[j].animation.Play("Fight Idle");
                             break;
                         case "ELEPHANT":
-                            List_of_Animals[j].gameObject.animation.Play("idleEat");
+                            List_of_Animals[j].animation.Play("idleEat");
                             break;
                         case "Fox":
-                            List_of_Animals[j].gameObject.animation.Play("idle_eat");
+                            List_of_Animals[j].animation.Play("idle_eat");
                             break;
 
                     }

@@ -77,8 +77,8 @@ public class GorrilaCollisionScript : MonoBehaviour {
             // At least one handler must be subscribed, because invoking an event with none throws.
             GorrilaCollisionWithObjectType(collision.gameObject);
             // The bike gangster must have at least five children for these indexes.
-            collision.collider.gameObject.transform.GetChild(4).transform.gameObject.SetActive(false);
-            collision.collider.gameObject.transform.GetChild(3).transform.gameObject.SetActive(false);
+            collision.collider.gameObject.transform.GetChild(4).gameObject.SetActive(false);
+            collision.collider.gameObject.transform.GetChild(3).gameObject.SetActive(false);
 
            
 
@@ -125,8 +125,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
             }
             healthVal = healthVal - 0.1f;
             // Y and z are reset to 2 and 1 on every hurdle.
-            Vector3 sclae = new Vector3(healthVal, 2, 1);
-            healthBar.transform.localScale = sclae;
+            healthBar.transform.localScale = new Vector3(healthVal, 2, 1);
             gorrilaCollidedWithObjectType(collision.gameObject.transform.parent.tag);
 		}
        if(collision.collider.gameObject.tag=="guns" || collision.collider.gameObject.tag=="bomb")

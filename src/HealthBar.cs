@@ -78,7 +78,7 @@ public class HealthBar : MonoBehaviour {
                         i = 2;
 
 
-                    Health_Increasing_Animals_name = Health_Increasing_Animals[i].tag.ToString();
+                    Health_Increasing_Animals_name = Health_Increasing_Animals[i].tag;
                     Blinking_Button.SetActive(true);
                     Health_Increasing_Animals_bool = true;
                     Debug.Log("inside life");

@@ -44,10 +44,10 @@ public class enabledisable : MonoBehaviour
             collision.collider.gameObject.animation.Play("Idle");
 
 			// Disabling the destinations after collision
-            enable.gameObject.GetComponent<Way_Points>().enabled = false;
+            enable.GetComponent<Way_Points>().enabled = false;
             // Both targets must carry Way_Points, otherwise GetComponent returns null and this
             // throws.
-            disable.gameObject.GetComponent<Way_Points>().enabled = false;
+            disable.GetComponent<Way_Points>().enabled = false;
             enable.SetActive(false);
             disable.SetActive(false);
 

@@ -45,7 +45,7 @@ public class objectiveStrip : MonoBehaviour {
         // 40-character text takes 41 waits, about 1.2 seconds.
         if (currentIndex < text.Length)
         {
-            textMesh.text += text.ToCharArray()[currentIndex++];
+            textMesh.text += text[currentIndex++];
             StartCoroutine(typeText(textMesh, text, currentIndex));
         }
         else
