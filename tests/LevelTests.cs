@@ -1,11 +1,11 @@
-// L1-L5: a level's goals, timer, score, goal count and life bar.
+// A level's goals, timer, score, goal count and life bar.
 using UnityEngine;
 using Xunit;
 
 public class LevelTests : Play
 {
 	[Fact]
-	public void L1_TheGoalsDialogTypesTheObjectiveThenPlayStartsTheLevel()
+	public void TheGoalsDialogTypesTheObjectiveThenPlayStartsTheLevel()
 	{
 		Scenes.Level(1);
 		Engine.Run(1);
@@ -32,7 +32,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void L1_LevelZeroStartsAtOnceWithoutHelp()
+	public void LevelZeroStartsAtOnceWithoutHelp()
 	{
 		Scenes.Level(0);
 		Engine.Step();
@@ -42,7 +42,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void L2_TheTimerCountsDownToTimeUp()
+	public void TheTimerCountsDownToTimeUp()
 	{
 		PlayerPrefs.SetInt("scoreValue", 99);
 		Level(1);
@@ -58,7 +58,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void L3_TheScoreShowsTwentyForEachContact()
+	public void TheScoreShowsTwentyForEachContact()
 	{
 		Level(1);
 		Place(new Vector3(8, 0, 0), 90);
@@ -68,7 +68,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void L4_EachBombCountsOnceAndTheLastCompletesTheLevel()
+	public void EachBombCountsOnceAndTheLastCompletesTheLevel()
 	{
 		Level(2);
 		Place(new Vector3(0, 0, 8));
@@ -88,7 +88,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void L5_TheLifeBarDrainsBlinksOnceAndEndsTheGame()
+	public void TheLifeBarDrainsBlinksOnceAndEndsTheGame()
 	{
 		Level(1);
 		Engine.Run(0.5f);

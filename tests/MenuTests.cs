@@ -1,11 +1,11 @@
-// M1-M6: the main menu, with the ads, links and store stand-ins.
+// The main menu, with the ads, links and store stand-ins.
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : Play
 {
 	[Fact]
-	public void M1_OpeningLoadsAdsPlaysHorseThenGorillaShow()
+	public void OpeningLoadsAdsPlaysHorseThenGorillaShow()
 	{
 		PlayerPrefs.SetInt("Fail_ads", 3);
 		Scenes.MainMenu();
@@ -25,7 +25,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M1_M2_AdsRemovedLoadNoAdAndShowNone()
+	public void AdsRemovedLoadNoAdAndShowNone()
 	{
 		PlayerPrefs.SetInt(GameConstants.remove_Ads_Preference_Tag, 1);
 		Scenes.MainMenu();
@@ -36,7 +36,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M2_PlayShowsTheStartAdClicksAndLoadsLevelSelection()
+	public void PlayShowsTheStartAdClicksAndLoadsLevelSelection()
 	{
 		Scenes.MainMenu();
 		Engine.Step();
@@ -47,7 +47,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M3_M4_MoreAppsAndFeedbackOpenTheirLinks()
+	public void MoreAppsAndFeedbackOpenTheirLinks()
 	{
 		Scenes.MainMenu();
 		Engine.Step();
@@ -60,7 +60,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M5_EscapeLocksTheMenuBehindTheExitDialog()
+	public void EscapeLocksTheMenuBehindTheExitDialog()
 	{
 		Scenes.MainMenu();
 		Engine.Step();
@@ -86,7 +86,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M6_TheStoreAnswersUnpaidUnlessATestMakesItPay()
+	public void TheStoreAnswersUnpaidUnlessATestMakesItPay()
 	{
 		Scenes.MainMenu();
 		Engine.Step();

@@ -1,4 +1,4 @@
-// O1-O5: the parts that the level scene here does not hold; each test builds what its scene would.
+// The parts that the level scene here does not hold; each test builds what its scene would.
 using UnityEngine;
 using Xunit;
 
@@ -20,7 +20,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O1_TheLastObjectiveCompletesTheLevel()
+	public void TheLastObjectiveCompletesTheLevel()
 	{
 		Box("Goal", Vector3.zero).AddComponent<enabledisable>().LastObjective = true;
 		Box("Car", Vector3.zero);
@@ -30,7 +30,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O1_AGangsterReachingTheBodyStopsThePair()
+	public void AGangsterReachingTheBodyStopsThePair()
 	{
 		GameObject pair = Walker("Pair");
 		pair.GetComponent<Way_Points>().enabled = false;
@@ -56,7 +56,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O1_APoliceCarOrThePlayerShowsTheNextDestination()
+	public void APoliceCarOrThePlayerShowsTheNextDestination()
 	{
 		foreach(string visitor in new[] { "PoliceCar", "Player" })
 		{
@@ -75,7 +75,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O2_ABulletFliesAndOnlyTheJockeyDestroysIt()
+	public void ABulletFliesAndOnlyTheJockeyDestroysIt()
 	{
 		GameObject shot = Box("Bullet", Vector3.zero);
 		shot.AddComponent<bullet>();
@@ -89,7 +89,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O3_TheAnimationEventPlaysOneOfTheClips()
+	public void TheAnimationEventPlaysOneOfTheClips()
 	{
 		GameObject gorilla = new GameObject("Gorilla");
 		gorilla.AddComponent<Animation>();
@@ -100,7 +100,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O4_LevelSixStartsThePlayerAtTheFirstPosition()
+	public void LevelSixStartsThePlayerAtTheFirstPosition()
 	{
 		foreach(int level in new[] { 6, 5 })
 		{
@@ -116,7 +116,7 @@ public class OtherTests : Play
 	}
 
 	[Fact]
-	public void O5_TheHealthBarKeepsItsWidth()
+	public void TheHealthBarKeepsItsWidth()
 	{
 		GameObject bar = new GameObject("Bar");
 		bar.transform.localScale = new Vector3(0.6f, 1, 1);

@@ -1,4 +1,4 @@
-// R1-R11: riding, and what the player meets on the way.
+// Riding, and what the player meets on the way.
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +7,7 @@ public class RidingTests : Play
 	static Animation Clip(string name) { return Get(name).animation; }
 
 	[Fact]
-	public void R1_TheStickRidesAndTurnsThePlayer()
+	public void TheStickRidesAndTurnsThePlayer()
 	{
 		Level(1);
 		Stick(0, 1);
@@ -34,7 +34,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R2_TheJumpButtonAndKeyJump()
+	public void TheJumpButtonAndKeyJump()
 	{
 		Level(1);
 		Tap("JumpButton");
@@ -52,7 +52,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R3_AnObstacleAheadMakesTheGorillaAttack()
+	public void AnObstacleAheadMakesTheGorillaAttack()
 	{
 		Level(1);
 		Place(new Vector3(4, 0, 0), 90);
@@ -62,7 +62,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R4_AnimalsRestPatrolAndAttackByDistance()
+	public void AnimalsRestPatrolAndAttackByDistance()
 	{
 		Level(1);
 		GameObject bear = Get("BEAR");
@@ -80,7 +80,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R5_WaterEndsTheGame()
+	public void WaterEndsTheGame()
 	{
 		Level(1);
 		Stick(0, -1);
@@ -95,7 +95,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R6_TheNinthHurdleEndsTheGame()
+	public void TheNinthHurdleEndsTheGame()
 	{
 		Level(1);
 		Place(new Vector3(8, 0, 0), 90);
@@ -109,7 +109,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R7_AnEnemyContactSwitchesCamerasAndKillsTheWolf()
+	public void AnEnemyContactSwitchesCamerasAndKillsTheWolf()
 	{
 		Level(1);
 		Place(Get("Wolf").transform.position + new Vector3(0, -1, 0));
@@ -127,7 +127,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R8_TheGangsterIsArrested()
+	public void TheGangsterIsArrested()
 	{
 		Level(1);
 		GameObject thug = Get("Thug");
@@ -142,7 +142,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R8_ABikeGangsterIsTippedOverAndRemoved()
+	public void ABikeGangsterIsTippedOverAndRemoved()
 	{
 		Level(1);
 		GameObject gangsters = new GameObject("Gangsters");
@@ -170,7 +170,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R9_BothDestinationsCompleteTheLevel()
+	public void BothDestinationsCompleteTheLevel()
 	{
 		Level(1);
 		Stick(0, -1);
@@ -183,7 +183,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R10_TheHunterShootsAPlayerNearForFourSeconds()
+	public void TheHunterShootsAPlayerNearForFourSeconds()
 	{
 		Level(1);
 		Place(Get("Hunter").transform.position + new Vector3(0, 0, -8));
@@ -200,7 +200,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R10_LeavingTheHunterCallsOffHisShot()
+	public void LeavingTheHunterCallsOffHisShot()
 	{
 		Level(1);
 		Vector3 hunter = Get("Hunter").transform.position;
@@ -216,7 +216,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R10_ACreatureTouchingTheHunterFirstKillsIt()
+	public void ACreatureTouchingTheHunterFirstKillsIt()
 	{
 		Level(1);
 		Place(Get("Hunter").transform.position);
@@ -232,7 +232,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R10_TheHunterSeesANearObjectAfterAFarOne()
+	public void TheHunterSeesANearObjectAfterAFarOne()
 	{
 		Level(1);
 		Vector3 hunter = Get("Hunter").transform.position;
@@ -245,7 +245,7 @@ public class RidingTests : Play
 	}
 
 	[Fact]
-	public void R11_AnEnabledPatrolWalksItsPointsAndADisabledOneStands()
+	public void AnEnabledPatrolWalksItsPointsAndADisabledOneStands()
 	{
 		Level(1);
 		GameObject thug = Get("Thug");
